@@ -30,6 +30,7 @@ namespace RalveZa.Tests
 			return writer.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 		}
 
+		// Log with no level passes a null one, which falls back to LOG
 		[Fact]
 		public void LogWritesAtTheLogLevelWithOrWithoutContext()
 		{
@@ -91,14 +92,6 @@ namespace RalveZa.Tests
 			Logger.Log("dropped");
 
 			Assert.Equal(new[] { "[DEBUG]: excluded", "[INFO]: disabled" }, Lines(output));
-		}
-
-		[Fact]
-		public void NullLevelFallsBackToLog()
-		{
-			Logger.Log("m", context, null);
-
-			Assert.Equal(new[] { "[LOG]: m[Player]" }, Lines(output));
 		}
 
 		[Fact]
