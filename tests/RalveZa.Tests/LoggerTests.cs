@@ -7,6 +7,9 @@ using Xunit;
 
 namespace RalveZa.Tests
 {
+	/// <summary>
+	/// The Logger's jobs, read from what reaches standard output and standard error through the Unity stand-in
+	/// </summary>
 	public class LoggerTests
 	{
 		private readonly StringWriter output = new StringWriter();
@@ -25,6 +28,9 @@ namespace RalveZa.Tests
 			Logger.SetExcludeLevels();
 		}
 
+		/// <summary>
+		/// The lines written so far
+		/// </summary>
 		private string[] Lines(StringWriter writer)
 		{
 			return writer.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
@@ -55,7 +61,7 @@ namespace RalveZa.Tests
 		}
 
 		[Fact]
-		public void CustomLevelLogsWithItsIdAndIsFoundById()
+		public void CustomLevelLogsWithItsIdAndIsFoundByIdAndLevel()
 		{
 			LoggerLevel custom = new LoggerLevel("TEST_CUSTOM", 501, "70FFFF");
 

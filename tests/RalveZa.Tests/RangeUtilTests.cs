@@ -2,6 +2,9 @@ using Xunit;
 
 namespace RalveZa.Tests
 {
+	/// <summary>
+	/// Number ranges from numbers and from range strings
+	/// </summary>
 	public class RangeUtilTests
 	{
 		[Fact]
