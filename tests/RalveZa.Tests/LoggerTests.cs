@@ -42,8 +42,10 @@ namespace RalveZa.Tests
 		{
 			Logger.Log("Foo Bar", context);
 			Logger.Log("plain");
+			object nothing = null;
+			Logger.Log(nothing);
 
-			Assert.Equal(new[] { "[LOG]: Foo Bar[Player]", "[LOG]: plain" }, Lines(output));
+			Assert.Equal(new[] { "[LOG]: Foo Bar[Player]", "[LOG]: plain", "[LOG]: null" }, Lines(output));
 			Assert.Empty(Lines(error));
 		}
 
@@ -66,8 +68,11 @@ namespace RalveZa.Tests
 			LoggerLevel custom = new LoggerLevel("TEST_CUSTOM", 501, "70FFFF");
 
 			Logger.Log("m", context, custom);
+			// the README's inline level, run twice
+			Logger.Log("a", new LoggerLevel("TEST_INLINE", 502, "70FFFF"));
+			Logger.Log("b", new LoggerLevel("TEST_INLINE", 502, "70FFFF"));
 
-			Assert.Equal(new[] { "[TEST_CUSTOM]: m[Player]" }, Lines(output));
+			Assert.Equal(new[] { "[TEST_CUSTOM]: m[Player]", "[TEST_INLINE]: a", "[TEST_INLINE]: b" }, Lines(output));
 			Assert.Same(custom, LoggerLevel.getById("TEST_CUSTOM"));
 			Assert.Same(custom, LoggerLevel.getByLevel(501));
 		}

@@ -312,7 +312,7 @@ namespace RalveZa
 			string dateTime = showDateTime ? DateTime.Now.ToString(_dateTimeFormat) + ": " : "";
 			string id = String.Format("[{0}]: ", level.id);
 			if(Application.isEditor) { id = "<b>" + id; }
-			string text =  message.ToString();
+			string text =  message != null ? message.ToString() : "null";
 			if(Application.isEditor) { text += "</b>"; }
 			string contextName = context != null ? String.Format("[{0}]", context.name) : "";
 			if(Application.isEditor) { contextName = context != null ? "<i>" + contextName + "</i>" : contextName; }

@@ -99,7 +99,7 @@ namespace RalveZa
 			set
 			{
 				_id = value;
-				idDict.Add(value, this);
+				idDict[value] = this;
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace RalveZa
 			set
 			{
 				_level = value;
-				levelDict.Add(value, this);
+				levelDict[value] = this;
 			}
 		}
 
