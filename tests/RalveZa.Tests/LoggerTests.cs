@@ -68,7 +68,7 @@ namespace RalveZa.Tests
 			LoggerLevel custom = new LoggerLevel("TEST_CUSTOM", 501, "70FFFF");
 
 			Logger.Log("m", context, custom);
-			// the README's inline level, run twice
+			// a level made inline, as in the README, twice
 			Logger.Log("a", new LoggerLevel("TEST_INLINE", 502, "70FFFF"));
 			Logger.Log("b", new LoggerLevel("TEST_INLINE", 502, "70FFFF"));
 
