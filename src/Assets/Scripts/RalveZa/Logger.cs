@@ -90,7 +90,7 @@ namespace RalveZa
 			// Nothing to filter off happens with out this line
 			filterLevels = new List<int>();
 			// Good settings for debug mode
-			includeLevels = new List<int>(new List<int> { LoggerLevel.FATAL.level, LoggerLevel.ERROR.level, LoggerLevel.WARN.level });
+			includeLevels = new List<int> { LoggerLevel.FATAL.level, LoggerLevel.ERROR.level, LoggerLevel.WARN.level };
 			// Nothing to exclude happens with out this line
 			excludeLevels = new List<int>();
 
