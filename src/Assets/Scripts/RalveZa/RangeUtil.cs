@@ -41,7 +41,7 @@ namespace RalveZa
 			foreach(string commaDelimited in numbers.Split(','))
 			{
 				Regex dashDelimited = new Regex(@"\s*-\s*");
-				string[] range = (dashDelimited.Split(commaDelimited.Trim()));
+				string[] range = dashDelimited.Split(commaDelimited.Trim());
 				if(range.Length > 1)
 				{
 					int start = Int32.Parse(range[0]);
